@@ -18,7 +18,7 @@ namespace AsistentIT
 
     public static class LicenseHelper
     {
-        private const string SupabaseUrl = "https://licensing.example";
+        private static readonly string SupabaseUrl = Environment.GetEnvironmentVariable("ASISTENTIT_LICENSE_URL") ?? "https://licensing.example";
         private const string SupabaseAnonKey = "YOUR_SUPABASE_ANON_KEY";
 
         private const int GracePeriodDays = 30;

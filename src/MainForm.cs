@@ -501,7 +501,7 @@ namespace AsistentIT
                             // The 3000 ms step pause doubles as the ping timeout. Success means
                             // only that ICMP reached this public DNS address. Networks that block
                             // ICMP report no connection even when web access works.
-                            PingReply reply = ping.Send("8.8.8.8", PauseBetweenStepsMs);
+                            PingReply reply = ping.Send(Environment.GetEnvironmentVariable("ASISTENTIT_PING_HOST") ?? "8.8.8.8", PauseBetweenStepsMs);
                             if (reply.Status == IPStatus.Success) internetOk = true;
                         }
                     }
