@@ -15,3 +15,5 @@ until python3 -c "import socket; socket.create_connection(('127.0.0.1', $port), 
 export XDG_DATA_HOME="$run/data" TMPDIR="$run/tmp" ASISTENTIT_STUB_LOG="$run/stub.log"
 export ASISTENTIT_LICENSE_URL="http://127.0.0.1:$port" ASISTENTIT_PING_HOST=127.0.0.1
 export PATH="$root/stubs/windows/bin:$PATH" MONO_IOMAP=all
+# The restart job calls shutdown: never let it reach the machine's own.
+[ "$(command -v shutdown)" = "$root/stubs/windows/bin/shutdown" ] || { echo "stubs/windows/bin/shutdown is not first on PATH" >&2; exit 1; }
