@@ -36,10 +36,11 @@ namespace AsistentIT.Tests
 
         private static int[] Ids(string name) => Process.GetProcessesByName(name).Select(p => p.Id).ToArray();
 
-        private static void EndAll(params string[] names)
+        /// <summary>Ends, by id, the processes of these names that were not running before the test.</summary>
+        private static void EndStarted(int[] before, params string[] names)
         {
             foreach (string name in names)
-                foreach (Process p in Process.GetProcessesByName(name))
+                foreach (Process p in Process.GetProcessesByName(name).Where(p => !before.Contains(p.Id)))
                     try { p.Kill(); p.WaitForExit(2000); } catch { }
         }
 
@@ -65,6 +66,7 @@ namespace AsistentIT.Tests
         [Fact]
         public void ResetSignature_RestartsTokenServiceAndSignatureServer()
         {
+            int[] running = Ids("MoldSignServer").Concat(Ids("ePassCertd_2003")).ToArray();
             var started = new[] { Process.Start(MoldSignDir + "MoldSignServer"), Process.Start(EPassExe) };
             int[] before = started.Select(p => p.Id).ToArray();
             try
@@ -80,7 +82,7 @@ namespace AsistentIT.Tests
             }
             finally
             {
-                EndAll("MoldSignServer", "ePassCertd_2003");
+                EndStarted(running, "MoldSignServer", "ePassCertd_2003");
             }
         }
 
@@ -91,6 +93,7 @@ namespace AsistentIT.Tests
                 "Mozilla", "Firefox", "Profiles", "test.default");
             Directory.CreateDirectory(Path.Combine(profile, "cache2", "entries"));
             File.WriteAllText(Path.Combine(profile, "cache2", "entries", "A1"), "cached page");
+            int[] running = Ids("firefox");
             Process firefox = Process.Start(FirefoxExe);
             try
             {
@@ -106,7 +109,7 @@ namespace AsistentIT.Tests
             }
             finally
             {
-                EndAll("firefox");
+                EndStarted(running, "firefox");
             }
         }
 
