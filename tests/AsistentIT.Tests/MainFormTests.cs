@@ -256,5 +256,46 @@ namespace AsistentIT.Tests
                 Assert.Contains("AnyDesk nu este instalat.", texts);
             }
         }
+
+        [Fact]
+        public void AssistTelviro_WithAnyDeskInstalled_ShowsItsIdAndOpensIt()
+        {
+            string saved = Environment.CurrentDirectory;
+            string work = Path.Combine(Path.GetTempPath(), "work");
+            Directory.CreateDirectory(work);
+            // Mono reads the Windows path as one file name in the working folder; touch lays it
+            // there as that one name, which MONO_IOMAP would not let this process do.
+            Process.Start(new ProcessStartInfo("touch", @"""C:\Program Files (x86)\AnyDesk\AnyDesk.exe""")
+                { WorkingDirectory = work, UseShellExecute = false }).WaitForExit();
+            string conf = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "AnyDesk");
+            Directory.CreateDirectory(conf);
+            File.WriteAllText(Path.Combine(conf, "system.conf"), "ad.role=default\nad.anynet.id=482915736\n");
+            int[] running = Ids("AnyDesk");
+            Environment.CurrentDirectory = work;
+            try
+            {
+                using (var form = Show(new MainForm()))
+                {
+                    List<string> texts = null;
+                    AnswerDialog("Asistență Telviro", "OK", dlg =>
+                    {
+                        texts = Texts(dlg);
+                        dlg.Controls.OfType<Button>().First(b => b.Text == "Deschide AnyDesk").PerformClick();
+                    });
+                    Find<Button>(form, "btnAssistTelviro").PerformClick();
+
+                    Assert.Contains("AnyDesk ID:", texts);
+                    Assert.Contains("482915736", texts);
+                    Assert.Contains("Comunicați acest cod lui Telviro", texts);
+                    Assert.True(Pump(() => Ids("AnyDesk").Except(running).Any(), 5000));
+                    Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f.Text == "Asistență Telviro");
+                }
+            }
+            finally
+            {
+                Environment.CurrentDirectory = saved;
+                EndStarted(running, "AnyDesk");
+            }
+        }
     }
 }
