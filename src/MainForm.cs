@@ -950,7 +950,7 @@ namespace AsistentIT
             long total = 0;
             try
             {
-                foreach (string file in Directory.GetFiles(path, "*", System.IO.SearchOption.AllDirectories))
+                foreach (string file in Directory.EnumerateFiles(path, "*", System.IO.SearchOption.AllDirectories))
                 {
                     try { total += new FileInfo(file).Length; }
                     catch { }
